@@ -1,7 +1,7 @@
 #!/bin/sh
 # Builds the program, runs it under Mono with the stand-ins in stubs/ first on PATH, and checks its two jobs.
 cd "$(dirname "$0")" || exit 1
-dotnet build -nologo -v q src/RemoveIISVroot >/dev/null || exit 1
+dotnet build -nologo -v q src/RemoveIISVroot || exit 1
 out=$(PATH="$PWD/stubs:$PATH" mono src/RemoveIISVroot/bin/Debug/net48/RemoveIISVroot.exe)
 rc=$? nl='
 ' pass=0 fail=0
