@@ -31,14 +31,13 @@ namespace RemoveIISVroot
         
         static void RegisterSQLDMO()
         {
-            string args = "regsvr32.exe /s- \"sqldmo.dll\"";
             System.Diagnostics.ProcessStartInfo psi =
                 new System.Diagnostics.ProcessStartInfo("cmd.exe");
             psi.UseShellExecute = false;
             psi.RedirectStandardInput = true;
             System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi);
             System.IO.StreamWriter sw = p.StandardInput;
-            sw.WriteLine(args);
+            sw.WriteLine("regsvr32.exe /s- \"sqldmo.dll\"");
             sw.Close();
             p.WaitForExit();
             p.Close();
